@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Also runs in the editor outside play mode. It has no members.
+/// </summary>
+[ExecuteInEditMode]
+public class SceneViewCameraFollower : MonoBehaviour {
+
+}
