@@ -43,6 +43,7 @@ namespace UnityEngine
 			Input.touches = new Touch[0];
 			Application.loadedLevelName = "";
 			Application.loadedLevel = 0;
+			Application.platform = RuntimePlatform.LinuxPlayer;
 		}
 
 		public static GameObject Prefab (string name) { return new GameObject (name, false); }
