@@ -55,6 +55,8 @@ public class direksiyon : MonoBehaviour {
 	{
 
 				devir = PlayerPrefs.GetInt ("devir");
+				// El freni butonu (kontroller) PlayerPrefs "elFreni" yaziyor.
+				elFreni = PlayerPrefs.GetInt ("elFreni") == 1;
 		
 				// The handbrake pull runs at 12x lerp; the rev-limit branch below still runs in
 				// the same frame at 5x.
