@@ -87,6 +87,7 @@ public class DrivingTests : SceneTest
 		d.devirLimit = 6000;
 		PlayerPrefs.SetFloat ("tekerlekRotation", 1);
 		var kontroller = Obj ("kontroller", null, true, typeof(kontroller)).GetComponent<kontroller> ();
+		kontroller.sensor = kontroller.butonlar = kontroller.direksiyon = kontroller.direksiyonButon = Obj ("panel");
 		Engine.Frame ();
 		kontroller.elFreniBasildi ();
 		Engine.Run (1);
