@@ -155,7 +155,7 @@ public class DrivingTests : SceneTest
 		Assert.Equal (10, follow.distance);
 		Assert.Equal (-10, follow.transform.position.x, 2);
 		Assert.InRange (follow.transform.position.y, 2.2f, 2.3f);
-		Assert.Equal (1, Vector3.Dot (follow.transform.forward, (car.transform.position - follow.transform.position).normalized), 3);
+		Assert.InRange (Vector3.Distance (follow.transform.forward, (car.transform.position - follow.transform.position).normalized), 0, 1e-3f);
 		foreach (var (throttle, distance) in new[] { (0f, 6.8f), (1f, 9.5f), (-1f, 4.6f) }) {
 			car.GetComponent<RCCCarControllerV2> ().motorInput = throttle;
 			Engine.Run (60);

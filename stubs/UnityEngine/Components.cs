@@ -42,7 +42,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -73,7 +72,7 @@ namespace UnityEngine
 				}
 				if (enter <= exit && enter >= 0 && enter <= maxDistance && enter < best) {
 					best = enter;
-					hitInfo = new RaycastHit { collider = c, point = origin + d * enter, distance = enter };
+					hitInfo = new RaycastHit { collider = c, point = origin + d * enter };
 				}
 			}
 			return best != float.MaxValue;
@@ -149,7 +148,7 @@ namespace UnityEngine
 		public string text { get; set; }
 	}
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperLeft }
 
 	public class GUIStyleState
 	{
