@@ -63,8 +63,8 @@ namespace UnityEngine
 			Time.realtimeSinceStartup += deltaTime;
 			float scaled = deltaTime * Time.timeScale;
 			Time.time += scaled;
-			foreach (var b in Behaviours (false)) {
-				if (b.started || !b.awoken || !b.enabled) continue;
+			foreach (var b in Behaviours ()) {
+				if (b.started || !b.awoken) continue;
 				b.started = true;
 				if (Send (b, "Start") is IEnumerator body) StartCoroutine (b, body);
 			}
@@ -126,15 +126,15 @@ namespace UnityEngine
 			SendAll ("OnLevelWasLoaded", false, Application.loadedLevel);
 		}
 
-		static IEnumerable<MonoBehaviour> Behaviours (bool enabledOnly)
+		static IEnumerable<MonoBehaviour> Behaviours ()
 		{
 			return objects.ToArray ().Where (g => g && g.activeInHierarchy).SelectMany (g => g.components.ToArray ())
-				.OfType<MonoBehaviour> ().Where (b => b && (!enabledOnly || b.enabled));
+				.OfType<MonoBehaviour> ().Where (b => b && b.enabled);
 		}
 
 		static void SendAll (string message, bool startedOnly = true, params object[] args)
 		{
-			foreach (var b in Behaviours (true))
+			foreach (var b in Behaviours ())
 				if ((b.started || !startedOnly) && b.gameObject.activeInHierarchy && b.enabled) Send (b, message, args);
 		}
 
