@@ -170,9 +170,11 @@ public class DrivingTests : SceneTest
 		Obj ("1", bitis);
 		Obj ("2", bitis);
 		Obj ("kurucu", null, true, typeof(oyunKurucu));
-		var xp = Obj ("xpDurumText", Obj ("Butonlar", Obj ("durdurmaMenu", Obj ("parkModuBitis"))), true, typeof(Text)).GetComponent<Text> ();
-		var basarisiz = Obj ("basarisiz");
+		var menu = Obj ("parkModuBitis", null, false);
+		var xp = Obj ("xpDurumText", Obj ("Butonlar", Obj ("durdurmaMenu", menu)), true, typeof(Text)).GetComponent<Text> ();
+		var basarisiz = Obj ("basarisiz", menu);
 		basarisiz.tag = "basarisiz";
+		Obj ("oyunKontrol", null, true, typeof(oyunKontrol)).GetComponent<oyunKontrol> ().parkModuBitis = menu;
 		Func<string, bool, GameObject> level = (number, active) => {
 			var l = Obj (number, null, active);
 			foreach (var type in new[] { typeof(collider1), typeof(collider2) })
@@ -188,9 +190,9 @@ public class DrivingTests : SceneTest
 		Engine.Frame ();
 		player.transform.position = Vector3.zero;
 		Engine.Run (0.75f);
-		Assert.True (basarisiz.activeSelf);
+		Assert.False (menu.activeSelf);
 		RunUntil (() => !basarisiz.activeSelf);
-		Assert.Equal (("+500 XP", Color.green, 500, 1, 1, false), (xp.text, xp.color, (int)SecurePrefs.GetInt ("xp"), PlayerPrefs.GetInt ("parkLevel2"), parkBitisButon.levelPrefs, parkBitisButon.sonLevel));
+		Assert.Equal ((true, "+500 XP", Color.green, 500, 1, 1, false), (menu.activeSelf, xp.text, xp.color, (int)SecurePrefs.GetInt ("xp"), PlayerPrefs.GetInt ("parkLevel2"), parkBitisButon.levelPrefs, parkBitisButon.sonLevel));
 		basarisiz.SetActive (true);
 		Engine.Frame ();
 		Assert.Equal (("+0 XP", Color.white, 500, false), (xp.text, xp.color, (int)SecurePrefs.GetInt ("xp"), basarisiz.activeSelf));
