@@ -35,14 +35,13 @@ public class trafikAracSpawn : MonoBehaviour {
 			waypointDizi [l] = waypointler.GetChild (l).transform;
 		}
 
-		// i advances only after a successful spawn. Each continue retries without counting, so
-		// this runs until 20 cars are placed.
+		// i advances only after a successful spawn. Each continue retries on the next frame without
+		// counting, so this runs until 20 cars are placed.
 		for (int i = 0; i <= 19;) {
 
 			int rndSayi = Random.Range (0, waypointDizi.Length);
-			// The same route is never picked twice in a row, so this loop needs at least two
-			// routes to exit.
-			while (rndSayi == lastRandomParent) {
+			// The same route is never picked twice in a row, unless there is only one.
+			while (rndSayi == lastRandomParent && waypointDizi.Length > 1) {
 				rndSayi = Random.Range (0, waypointDizi.Length);
 			}
 			//trafik arabalari settings
@@ -85,10 +84,12 @@ public class trafikAracSpawn : MonoBehaviour {
 					yield return new WaitForSeconds (0.1f);
 
 				} else {
+					yield return null;
 					continue;
 				}
 
 			} else {
+				yield return null;
 				continue;
 			}
 

@@ -177,9 +177,9 @@ public class wayPointTakip : MonoBehaviour {
 
 	void carSpawnNewWaypoint(){
 
-		// Walks forward along the route until a waypoint is more than 8 units from the player and
-		// not within 8 of any traffic car.
-		while (true) {
+		// Walks forward along the route, once round at most, until a waypoint is more than 8 units
+		// from the player and not within 8 of any traffic car.
+		for (int n = 0; n < waypointDizi.Length; n++) {
 			waypointSira++;
 			if (waypointSira >= waypointDizi.Length) {
 				waypointSira = 0;
