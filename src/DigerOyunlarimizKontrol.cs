@@ -40,6 +40,8 @@ public class DigerOyunlarimizKontrol :MonoBehaviour {
 		
 		// gitDizi is read as pairs: image URL, then address. Both go in at the same index.
 		l = digerOyunlarimizVeri.gitDizi.Count;
+		resimURL.Clear ();
+		adresler.Clear ();
 		
 		try {
 			for (int i = 0; i < l;) {

@@ -88,8 +88,8 @@ public class GALBERASkidmarks : MonoBehaviour {
 			// exception for very first segment which had no info
 			if(lastMark.lastIndex==-1){
 				lastMark.tangent = curMark.tangent;
-				lastMark.posl = curMark.pos + wid * markWidth * 0.5f;
-				lastMark.posr = curMark.pos - wid * markWidth * 0.5f;
+				lastMark.posl = lastMark.pos + wid * markWidth * 0.5f;
+				lastMark.posr = lastMark.pos - wid * markWidth * 0.5f;
 			}
 		}
 		

@@ -56,7 +56,7 @@ public class bedavaAltinKontrol : MonoBehaviour {
 			butonDizi[i].GetComponent<EventTrigger>().enabled = false;
 		}
 		
-		for (int i = 0; i < url.Count; i++) {
+		for (int i = 0; i < this.sayac; i++) {
 			
 			string gurl = url [i].ToString ().Trim ();
 			

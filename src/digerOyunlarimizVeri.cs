@@ -61,13 +61,13 @@ public class digerOyunlarimizVeri : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Copy runs on the main thread once per download; calling bilgileriCek again appends
-	/// duplicates to the static list.
+	/// Copy runs on the main thread once per download and replaces what the static list held.
 	/// </summary>
 	void Update(){
 
 		if (calis) {
 
+						gitDizi.Clear ();
 						for (int i = 0; i < gelenDizi.Length-1; i++) {
 
 								gitDizi.Add (gelenDizi [i]);

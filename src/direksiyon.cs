@@ -58,8 +58,8 @@ public class direksiyon : MonoBehaviour {
 				// El freni butonu (kontroller) PlayerPrefs "elFreni" yaziyor.
 				elFreni = PlayerPrefs.GetInt ("elFreni") == 1;
 		
-				// The handbrake pull runs at 12x lerp; the rev-limit branch below still runs in
-				// the same frame at 5x.
+				// The handbrake pull runs at 12x lerp, the rev-limit pull at 5x; the lever eases back
+				// only when neither holds it.
 				if (elFreni == true) {
 			
 						Vector3 localPosition = sagKol.transform.localPosition;
@@ -73,7 +73,7 @@ public class direksiyon : MonoBehaviour {
 						localPosition.z = Mathf.Lerp (localPosition.z, -0.8f, 5 * Time.deltaTime);
 						sagKol.localPosition = localPosition;
 			
-				} else {
+				} else if (elFreni == false) {
 			
 						// Exact zero is rarely reached by Lerp, so this eases toward zero on every
 						// frame.

@@ -45,12 +45,13 @@ public class garajKontrol : MonoBehaviour {
 	public string get_data;
 	public string kullaniciIsim;
 	
-	private HSVPicker renkSecici = new HSVPicker();
+	private HSVPicker renkSecici;
 	
 
 	void Start () {
 
 		dil = PlayerPrefs.GetInt ("dil");
+		renkSecici = renkSeciciObje.GetComponent<HSVPicker> ();
 		
 		garajObj = GameObject.Find ("araclar").transform;
 		

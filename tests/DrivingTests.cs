@@ -92,8 +92,7 @@ public class DrivingTests : SceneTest
 		kontroller.elFreniBasildi ();
 		Engine.Run (1);
 		Assert.Equal (300, d.direksiyonTransform.localEulerAngles.y, 2);
-		// The ease back toward 0 runs in the same frame, so the handbrake holds the lever short of -0.8.
-		Assert.InRange (d.sagKol.localPosition.z, -0.8f, -0.5f);
+		Assert.InRange (d.sagKol.localPosition.z, -0.8f, -0.79f);
 		PlayerPrefs.SetInt ("elFreni", 0);
 		Engine.Run (1);
 		Assert.InRange (d.sagKol.localPosition.z, -0.01f, 0);
