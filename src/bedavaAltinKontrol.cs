@@ -37,8 +37,8 @@ public class bedavaAltinKontrol : MonoBehaviour {
 		try{
 		for (int i = 0; i < veri.gelenDizi.Count - 1; i++) {
 
-			url.Add(veri.gelenDizi[i].ToString());
-			adresler.Add (veri.gelenDizi[i+1].ToString());
+			url.Add(veri.gelenDizi[i]);
+			adresler.Add (veri.gelenDizi[i+1]);
 			int gecici = int.Parse(veri.gelenDizi[i+2]);
 			verilecekAltin.Add ((SecureInt)gecici);
 			
@@ -58,7 +58,7 @@ public class bedavaAltinKontrol : MonoBehaviour {
 		
 		for (int i = 0; i < this.sayac; i++) {
 			
-			string gurl = url [i].ToString ().Trim ();
+			string gurl = url [i].Trim ();
 			
 			if (gurl != null) {
 				WWW www = new WWW (gurl);

@@ -56,9 +56,9 @@ public class bedavaaltinButon : MonoBehaviour {
 	//Reklam oynatıldığında oyunu durdurma ve sonra çalıştırma işlemi
 	void OnHideUnity(bool isGameShown){
 		if (!isGameShown) {
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 		} else {
-			Time.timeScale = (float)1;
+			Time.timeScale = 1;
 		}
 	}
 	
@@ -109,7 +109,7 @@ public class bedavaaltinButon : MonoBehaviour {
 			if (videoprefs == 1) {
 				if (Advertisement.IsReady ("baslangic")) {
 					var options = new ShowOptions { resultCallback = result => {
-						if(result.ToString() == "Finished"){
+						if(result == ShowResult.Finished){
 							xp = SecurePrefs.GetInt ("xp");
 							SecurePrefs.SetInt ("xp", (int)(xp + 100));
 						}

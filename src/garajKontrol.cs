@@ -153,7 +153,7 @@ public class garajKontrol : MonoBehaviour {
 			}
 			renkSecici.lastColor = renkSecici.currentColor;
 			// Stored as RRGGBB, for example (255,128,0) gives "FF8000"; alpha is dropped.
-			string renk = ColorToHex ((Color32)renkSeciciObje.GetComponent<HSVPicker> ().currentColor);
+			string renk = ColorToHex (renkSecici.currentColor);
 			PlayerPrefs.SetString ("bodyRenk", renk);
 			// Tells the garage back button to keep the new colour instead of restoring the old
 			// one.

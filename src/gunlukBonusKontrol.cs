@@ -25,15 +25,15 @@ public class gunlukBonusKontrol : MonoBehaviour {
 
 						// The day, month and year checks are separate, so a later day in an
 						// earlier month also re-enables the bonus.
-						if (Convert.ToInt32 (DateTime.Now.Day) > dun) {
+						if (DateTime.Now.Day > dun) {
 
 								PlayerPrefs.SetInt("gunlukbonus",0);
 
-						} else if (Convert.ToInt32 (DateTime.Now.Month) > ay) {
+						} else if (DateTime.Now.Month > ay) {
 
 								PlayerPrefs.SetInt("gunlukbonus",0);
 			
-						} else if (Convert.ToInt32 (DateTime.Now.Year) > yil) {
+						} else if (DateTime.Now.Year > yil) {
 			
 								PlayerPrefs.SetInt("gunlukbonus",0);
 			
@@ -73,9 +73,9 @@ public class gunlukBonusKontrol : MonoBehaviour {
 
 		PlayerPrefs.SetInt ("gunlukbonus", 1);
 
-		PlayerPrefs.SetInt ("Dun", Convert.ToInt32 (DateTime.Now.Day));
-		PlayerPrefs.SetInt ("Ay", Convert.ToInt32 (DateTime.Now.Month));
-		PlayerPrefs.SetInt ("Yil", Convert.ToInt32 (DateTime.Now.Year));
+		PlayerPrefs.SetInt ("Dun", DateTime.Now.Day);
+		PlayerPrefs.SetInt ("Ay", DateTime.Now.Month);
+		PlayerPrefs.SetInt ("Yil", DateTime.Now.Year);
 		PlayerPrefs.SetInt ("dunStart", 1);
 
 	}

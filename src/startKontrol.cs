@@ -52,7 +52,7 @@ public class startKontrol : MonoBehaviour
 			PlayerPrefs.SetInt ("muzik", 1); // 1 = true
 		}
 
-		if (Application.systemLanguage.ToString () == "Turkish") {
+		if (Application.systemLanguage == SystemLanguage.Turkish) {
 
 			PlayerPrefs.SetInt ("dil",1); // 0 = ingilizce,1=turkce
 		} else {
