@@ -68,9 +68,7 @@ public class DigerOyunlarimizKontrol :MonoBehaviour {
 			
 		} else {
 			spriteRect = new Rect(0,0,www.texture.width, www.texture.height);
-			Vector2 geciciPivot = new Vector2(0.5f, 0.5f);
-			Sprite geciciSprite = Sprite.Create(www.texture, spriteRect, geciciPivot);
-			buton.image.sprite = geciciSprite;
+			buton.image.sprite = Sprite.Create(www.texture, spriteRect, new Vector2(0.5f, 0.5f));
 			buton.image.color = renk;
 			
 			digerOyunlarimizButon.calis=true;

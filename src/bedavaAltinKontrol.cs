@@ -39,8 +39,7 @@ public class bedavaAltinKontrol : MonoBehaviour {
 
 			url.Add(veri.gelenDizi[i]);
 			adresler.Add (veri.gelenDizi[i+1]);
-			int gecici = int.Parse(veri.gelenDizi[i+2]);
-			verilecekAltin.Add ((SecureInt)gecici);
+			verilecekAltin.Add (int.Parse(veri.gelenDizi[i+2]));
 			
 			butonDizi [this.sayac].interactable = true;
 			this.sayac++;
@@ -66,9 +65,7 @@ public class bedavaAltinKontrol : MonoBehaviour {
 				
 				spriteRect = new Rect (0, 0, www.texture.width, www.texture.height);
 
-				Vector2 geciciPivot = new Vector2 (0.5f, 0.5f);
-				Sprite geciciSprite = Sprite.Create (www.texture, spriteRect, geciciPivot);
-				butonDizi [i].image.sprite = geciciSprite;
+				butonDizi [i].image.sprite = Sprite.Create (www.texture, spriteRect, new Vector2 (0.5f, 0.5f));
 			}
 			
 		}
@@ -145,8 +142,7 @@ public class bedavaAltinKontrol : MonoBehaviour {
 		}
 
 		for (int i = 4; i < 20; i++) {
-			int gecici = PlayerPrefs.GetInt ("secenek"+(i-1));
-			if(gecici == 1){
+			if(PlayerPrefs.GetInt ("secenek"+(i-1)) == 1){
 				Color cL = butonDizi[i+1].image.color;
 				cL.a = 0.68f;
 				butonDizi[i+1].image.color = cL;

@@ -46,11 +46,10 @@ public class collider1 : MonoBehaviour {
 						// completion.
 						while (bitti) {
 								oyunKontrol.parkBitisCalis = true;
-								string level1 = transform.parent.name.ToString();
 								// The parent object's name must be the level number; a non-numeric
 								// name throws and the empty catch swallows it, so nothing is
 								// awarded.
-								int level = int.Parse (level1) + 1;
+								int level = int.Parse (transform.parent.name) + 1;
 								string parkLevel = "parkLevel" + level;
 								// XP is granted only the first time a level is finished; the
 								// parkLevel key is set to 1 right after, so repeats show +0 XP.
@@ -67,8 +66,7 @@ public class collider1 : MonoBehaviour {
 												GameObject.Find ("parkModuBitis/durdurmaMenu/Butonlar/xpDurumText").GetComponent<Text> ().text = "+500 XP";
 												GameObject.Find ("parkModuBitis/durdurmaMenu/Butonlar/xpDurumText").GetComponent<Text> ().color = Color.green;
 												SecureInt xp = SecurePrefs.GetInt ("xp");
-												int xp1 = (int)xp + 500;
-												SecurePrefs.SetInt ("xp", xp1);
+												SecurePrefs.SetInt ("xp", (int)xp + 500);
 				
 												parkBitisButon.levelPrefs = level - 1;
 				
@@ -84,8 +82,7 @@ public class collider1 : MonoBehaviour {
 												GameObject.Find ("parkModuBitis/durdurmaMenu/Butonlar/xpDurumText").GetComponent<Text> ().text = "+500 XP";
 												GameObject.Find ("parkModuBitis/durdurmaMenu/Butonlar/xpDurumText").GetComponent<Text> ().color = Color.green;
 												SecureInt xp = SecurePrefs.GetInt ("xp");
-												int xp1 = (int)xp + 500;
-												SecurePrefs.SetInt ("xp", xp1);
+												SecurePrefs.SetInt ("xp", (int)xp + 500);
 				
 												parkBitisButon.levelPrefs = level - 1;
 				

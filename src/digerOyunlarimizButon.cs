@@ -16,8 +16,7 @@ public class digerOyunlarimizButon : MonoBehaviour {
 
 		// calis is never set true here, so the click does nothing until other code sets it.
 		if (calis) {
-						string website = DigerOyunlarimizKontrol.adresler [DigerOyunlarimizKontrol.rndSayi];
-						Application.OpenURL (website);
+						Application.OpenURL (DigerOyunlarimizKontrol.adresler [DigerOyunlarimizKontrol.rndSayi]);
 				}
 
 	}

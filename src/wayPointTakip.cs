@@ -292,8 +292,7 @@ public class wayPointTakip : MonoBehaviour {
 
 		yield return new WaitForSeconds (rndSaniye);
 
-		AudioSource kornaSes = sesDizi [1];
-		kornaSes.Play ();
+		sesDizi [1].Play ();
 
 		StartCoroutine (kornaCalma ());
 
