@@ -53,16 +53,16 @@ public class aracKamera : MonoBehaviour {
         // is hidden.
         if (mod == "serbest")
         {
-            okObjesi = arkaKamera.transform.GetChild(0).GetComponent<Transform>();
+            okObjesi = arkaKamera.transform.GetChild(0);
             okObjesi.gameObject.SetActive(false);
-            okObjesi = icKamera.transform.GetChild(0).GetComponent<Transform>();
+            okObjesi = icKamera.transform.GetChild(0);
             okObjesi.gameObject.SetActive(false);
         }
         if (mod == "drift")
         {
-            okObjesi = arkaKamera.transform.GetChild(0).GetComponent<Transform>();
+            okObjesi = arkaKamera.transform.GetChild(0);
             okObjesi.gameObject.SetActive(false);
-            okObjesi = icKamera.transform.GetChild(0).GetComponent<Transform>();
+            okObjesi = icKamera.transform.GetChild(0);
             okObjesi.gameObject.SetActive(false);
         }
 
@@ -159,13 +159,13 @@ public class aracKamera : MonoBehaviour {
         // camera's arrow is not updated.
         if (mod == "park")
         {
-            levelObjesi = bitisNok.transform.GetChild(level).GetComponent<Transform>();
+            levelObjesi = bitisNok.transform.GetChild(level);
 
             if (kameraSira == 0)
             {
-                okObjesi = arkaKamera.transform.GetChild(0).GetComponent<Transform>();
+                okObjesi = arkaKamera.transform.GetChild(0);
                 okObjesi.LookAt(levelObjesi);
-                Vector3 donusDeger = okObjesi.transform.eulerAngles;
+                Vector3 donusDeger = okObjesi.eulerAngles;
                 // Fixed x and z override the LookAt result, so only the yaw follows the target.
                 donusDeger.x = 360.672f;
                 donusDeger.z = 0.51619f;
@@ -175,9 +175,9 @@ public class aracKamera : MonoBehaviour {
             }
             if (kameraSira == 2)
             {
-                okObjesi = icKamera.transform.GetChild(0).GetComponent<Transform>();
+                okObjesi = icKamera.transform.GetChild(0);
                 okObjesi.LookAt(levelObjesi);
-                Vector3 donusDeger = okObjesi.transform.eulerAngles;
+                Vector3 donusDeger = okObjesi.eulerAngles;
                 donusDeger.x = 360.672f;
                 donusDeger.z = 0.51619f;
                 okObjesi.eulerAngles = donusDeger;

@@ -62,14 +62,14 @@ public class direksiyon : MonoBehaviour {
 				// only when neither holds it.
 				if (elFreni == true) {
 			
-						Vector3 localPosition = sagKol.transform.localPosition;
+						Vector3 localPosition = sagKol.localPosition;
 						localPosition.z = Mathf.Lerp (localPosition.z, -0.8f, 12 * Time.deltaTime);
 						sagKol.localPosition = localPosition;
 				}
 		
 				if (devir > devirLimit) {
 
-						Vector3 localPosition = sagKol.transform.localPosition;
+						Vector3 localPosition = sagKol.localPosition;
 						localPosition.z = Mathf.Lerp (localPosition.z, -0.8f, 5 * Time.deltaTime);
 						sagKol.localPosition = localPosition;
 			
@@ -80,7 +80,7 @@ public class direksiyon : MonoBehaviour {
 						if (sagKol.localPosition.z != 0) {
 
 				
-								Vector3 localPosition = sagKol.transform.localPosition;
+								Vector3 localPosition = sagKol.localPosition;
 								localPosition.z = Mathf.Lerp (localPosition.z, 0, 5 * Time.deltaTime);
 								sagKol.localPosition = localPosition;
 				

@@ -103,9 +103,9 @@ public class garajKontrol : MonoBehaviour {
 		// new copy.
 		aracTransform = GameObject.Find (objeIsim).transform;
 		aracTransform.SetParent (garajObj);
-		aracTransform.transform.localPosition = arabaPosition;
-		aracTransform.transform.localEulerAngles = arabaRotation;
-		aracTransform.transform.localScale = arabaScale;
+		aracTransform.localPosition = arabaPosition;
+		aracTransform.localEulerAngles = arabaRotation;
+		aracTransform.localScale = arabaScale;
 
 	}
 	

@@ -32,7 +32,7 @@ public class trafikAracSpawn : MonoBehaviour {
 
 		for (int l = 0; l < waypointler.childCount; l++) {
 			
-			waypointDizi [l] = waypointler.GetChild (l).transform;
+			waypointDizi [l] = waypointler.GetChild (l);
 		}
 
 		// i advances only after a successful spawn. Each continue retries on the next frame without
@@ -49,7 +49,7 @@ public class trafikAracSpawn : MonoBehaviour {
 			int rndWayChild = Random.Range (0, waypointDizi [rndSayi].childCount);
 
 			// The same offset is added to every point compared, so distances do not change.
-			Vector3 waypointPosition = new Vector3 (waypointDizi [rndSayi].GetChild(rndWayChild).transform.position.x + 2335.79f, waypointDizi [rndSayi].GetChild(rndWayChild).transform.position.y + 3395.803f, waypointDizi [rndSayi].GetChild(rndWayChild).transform.position.z - 8037.29f);
+			Vector3 waypointPosition = new Vector3 (waypointDizi [rndSayi].GetChild(rndWayChild).position.x + 2335.79f, waypointDizi [rndSayi].GetChild(rndWayChild).position.y + 3395.803f, waypointDizi [rndSayi].GetChild(rndWayChild).position.z - 8037.29f);
 			Vector3 carPosition = new Vector3 (car.transform.position.x + 2335.79f , car.transform.position.y + 3395.803f, car.transform.position.z - 8037.29f);
 
 			// A car spawns only if the point is more than 9 units from the player and at least 9
@@ -73,7 +73,7 @@ public class trafikAracSpawn : MonoBehaviour {
 
 				if (closestObject == 0) {
 					
-					GameObject go = Instantiate (arac [aracRnd], waypointDizi [rndSayi].GetChild(rndWayChild).transform.position, Quaternion.identity) as GameObject;
+					GameObject go = Instantiate (arac [aracRnd], waypointDizi [rndSayi].GetChild(rndWayChild).position, Quaternion.identity) as GameObject;
 
 					// The car starts on the route and waypoint picked here. Both must be set
 					// before its Start runs.

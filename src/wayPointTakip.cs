@@ -63,7 +63,7 @@ public class wayPointTakip : MonoBehaviour {
 		trafikParent = GameObject.Find ("trafikArac");
 		
 		// rndWayPoint must be set before Start, as the spawner does right after Instantiate.
-		waypointler = waypointler.GetChild (rndWayPoint).transform;
+		waypointler = waypointler.GetChild (rndWayPoint);
 
 
 
@@ -72,7 +72,7 @@ public class wayPointTakip : MonoBehaviour {
 		waypointDizi = new Transform[waypointler.childCount];
 		for (int i = 0; i < waypointler.childCount; i++) {
 			
-			waypointDizi [i] = waypointler.GetChild (i).transform;
+			waypointDizi [i] = waypointler.GetChild (i);
 		}
 
 		//ses settings
@@ -93,7 +93,7 @@ public class wayPointTakip : MonoBehaviour {
 
 
 
-		mesafe = Vector3.Distance (transform.position, waypointDizi [waypointSira].transform.position);
+		mesafe = Vector3.Distance (transform.position, waypointDizi [waypointSira].position);
 
 		relativePos = waypointDizi [waypointSira].position - transform.position;
 
@@ -185,7 +185,7 @@ public class wayPointTakip : MonoBehaviour {
 				waypointSira = 0;
 			}
 
-			Vector3 waypointPosition = new Vector3 (waypointDizi [waypointSira].transform.position.x + 2335.79f, waypointDizi [waypointSira].transform.position.y + 3395.803f, waypointDizi [waypointSira].transform.position.z - 8037.29f);
+			Vector3 waypointPosition = new Vector3 (waypointDizi [waypointSira].position.x + 2335.79f, waypointDizi [waypointSira].position.y + 3395.803f, waypointDizi [waypointSira].position.z - 8037.29f);
 			Vector3 carPosition = new Vector3 (car.transform.position.x + 2335.79f, car.transform.position.y + 3395.803f, car.transform.position.z - 8037.29f);
 
 
@@ -210,7 +210,7 @@ public class wayPointTakip : MonoBehaviour {
 
 				if (closestObject == 0) {
 
-					transform.position = waypointDizi [waypointSira].transform.position;
+					transform.position = waypointDizi [waypointSira].position;
 
 				} else {
 					continue;
@@ -279,7 +279,7 @@ public class wayPointTakip : MonoBehaviour {
 
 			// Wheels turn 45 degrees per second per unit of maksHiz, so they stand still when the
 			// car is stopped.
-			tekerleklerTransform [i].transform.Rotate (Vector3.right, 45 * Time.deltaTime * maksHiz);
+			tekerleklerTransform [i].Rotate (Vector3.right, 45 * Time.deltaTime * maksHiz);
 
 		}
 	}
