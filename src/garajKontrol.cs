@@ -132,24 +132,24 @@ public class garajKontrol : MonoBehaviour {
 		// The car is only selected, and no XP is deducted here.
 		if ((int)xp >= fiyatlar [sira]) {
 			try{
-				reklamKontrol SD = GameObject.Find ("reklam").GetComponent<reklamKontrol> ();
+				reklamKontrol reklam = GameObject.Find ("reklam").GetComponent<reklamKontrol> ();
 				// An ad plays on every second confirmation; the empty catch hides a missing reklam
 				// object.
-				if (SD.toplamReklamGaraj < 2) {
-					SD.toplamReklamGaraj++;
+				if (reklam.toplamReklamGaraj < 2) {
+					reklam.toplamReklamGaraj++;
 				}
-				if (SD.toplamReklamGaraj == 2) {
-					SD.unityAdsCalis ();
-					SD.toplamReklamGaraj=0;
+				if (reklam.toplamReklamGaraj == 2) {
+					reklam.unityAdsCalis ();
+					reklam.toplamReklamGaraj=0;
 				}
 			}
 			catch{
 			}
 			PlayerPrefs.SetString ("kullanilanAraba", arabalar [sira].transform.name);
 			if (dil == 0) {
-				StartCoroutine (kirmiziButon (onayButonuEN, "yesil"));
+				StartCoroutine (butonuRenklendir (onayButonuEN, "yesil"));
 			} else {
-				StartCoroutine (kirmiziButon (onayButonu, "yesil"));
+				StartCoroutine (butonuRenklendir (onayButonu, "yesil"));
 			}
 			renkSecici.lastColor = renkSecici.currentColor;
 			// Stored as RRGGBB, for example (255,128,0) gives "FF8000"; alpha is dropped.
@@ -160,9 +160,9 @@ public class garajKontrol : MonoBehaviour {
 			geriButonGaraj.onay = true;
 		} else {
 			if(dil == 0){
-				StartCoroutine(kirmiziButon(onayButonuEN,"kirmizi"));
+				StartCoroutine(butonuRenklendir(onayButonuEN,"kirmizi"));
 			}else {
-				StartCoroutine(kirmiziButon(onayButonu,"kirmizi"));
+				StartCoroutine(butonuRenklendir(onayButonu,"kirmizi"));
 			}
 		}	
 
@@ -195,7 +195,7 @@ public class garajKontrol : MonoBehaviour {
 
 	}
 
-	IEnumerator kirmiziButon(Button buton, string gelenRenk){
+	IEnumerator butonuRenklendir(Button buton, string gelenRenk){
 
 				if(gelenRenk == "kirmizi"){
 						buton.image.color = Color.red;
