@@ -236,7 +236,7 @@ public class wayPointTakip : MonoBehaviour {
 		// beyond that.
 		if (Physics.Raycast (sensorStartPos, transform.forward, out hit, sensorLength)) {
 
-			//ýkincide direkt olarak tag ýsmini alýyorsun collider.tag ile
+			//ıkincide direkt olarak tag ısmini alıyorsun collider.tag ile
 
 			if (hit.collider.tag == "AI" || hit.collider.tag == "Player") {
 				maksHiz = 0;
